@@ -1,0 +1,7 @@
+namespace Youth
+{
+    public partial class Courses
+    {
+        protected LeftContent LeftContent1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Youth
+{
+    public partial class Education
+    {
+        protected LeftContent LeftContent1;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Youth
+{
+    public partial class Enrollment
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.GridView GridView1;
+    }
+}

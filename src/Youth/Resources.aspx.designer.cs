@@ -1,0 +1,7 @@
+namespace Youth
+{
+    public partial class Resources
+    {
+        protected LeftContent LeftContent1;
+    }
+}
