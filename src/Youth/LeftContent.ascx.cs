@@ -71,15 +71,29 @@ namespace Youth
             //1.Input: name,age,phone,Sex,   Area
             string v_Age = this.TBX_Age.Text.Trim();
             string v_Phone = this.TBX_Phone.Text.Trim();
+            string v_Area = this.DDList_Area.Text.Trim();
+            string v_Sex = this.RadBtn_Sex_Female.Checked ? "女" : "男";
+            string v_Name = this.TBX_Name.Text.Trim();
             Student v_Student = new Student()
             {
                 Age = v_Age,
-                PhoneNumber = v_Phone
+                Area = v_Area,
+                PhoneNumber = v_Phone,
+                Sex = v_Sex,
+                StudName = v_Name
             };
 
             //2.验证
             bool v_IsValidate = Validator.ValidateEnrollment(v_Student, this.Lbl_ErrorMsg);
 
+            //3.保存
+            if (v_IsValidate)
+            {
+                new DBHelper().SaveStudInfo(v_Student);
+
+                //4.提示报名成功！需要弹出窗口（脚本）
+                this.Page.ClientScript.RegisterStartupScript(this.GetType(), "", string.Format("<script>window.alert('{0}报名成功')</script>", HttpUtility.JavaScriptStringEncode(v_Student.StudName)));
+            }
         }
 
         #endregion [ EventHandlers ]
