@@ -12,8 +12,6 @@ namespace System.Data.OleDb
     /// </summary>
     public class OleDbConnection
     {
-        private string m_ConnectionString;
-
         internal readonly SqliteConnection m_SqliteConn = new SqliteConnection();
 
         /// <summary>
@@ -21,10 +19,8 @@ namespace System.Data.OleDb
         /// </summary>
         public string ConnectionString
         {
-            get { return this.m_ConnectionString; }
             set
             {
-                this.m_ConnectionString = value;
                 DbConnectionStringBuilder v_Builder = new DbConnectionStringBuilder() { ConnectionString = value };
                 this.m_SqliteConn.ConnectionString = string.Format("Data Source={0}", v_Builder["Data Source"]);
             }
@@ -55,7 +51,6 @@ namespace System.Data.OleDb
 
         public string CommandText
         {
-            get { return this.m_SqliteCommand.CommandText; }
             set { this.m_SqliteCommand.CommandText = value; }
         }
 
