@@ -46,7 +46,19 @@ namespace System.Data.OleDb
 
         public OleDbConnection Connection
         {
-            set { this.m_SqliteCommand.Connection = value.m_SqliteConn; }
+            set
+            {
+                this.m_SqliteCommand.Connection = value.m_SqliteConn;
+
+                //连接关闭后释放本命令已准备的语句（重设 Connection 即释放），SQLite 才真正关闭数据库文件，如同 OleDb 的 Close
+                value.m_SqliteConn.StateChange += (a_Sender, a_Args) =>
+                {
+                    if (a_Args.CurrentState == ConnectionState.Closed)
+                    {
+                        this.m_SqliteCommand.Connection = value.m_SqliteConn;
+                    }
+                };
+            }
         }
 
         public string CommandText

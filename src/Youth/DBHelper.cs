@@ -54,6 +54,10 @@ namespace Youth
             {
                 throw new Exception("Save Stud Exception", ex);
             }
+            finally
+            {
+                this.m_AccessConn.Close();
+            }
 
         }
 
@@ -71,6 +75,7 @@ namespace Youth
 
             DataSet v_DataSet = new DataSet();
             v_DataAdapter.Fill(v_DataSet);
+            this.m_AccessConn.Close();
 
             return v_DataSet;
         }

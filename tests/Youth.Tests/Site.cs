@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -85,6 +87,23 @@ namespace Youth.Tests
             HttpContext.Current = new HttpContext(new SimpleWorkerRequest("Default.aspx", "", TextWriter.Null));
             Student v_Student = new DBHelper().GetSpecificStudent(new Student() { StudName = a_Name, PhoneNumber = a_Phone });
             return v_Student == null ? null : string.Join("|", v_Student.ID, v_Student.StudName, v_Student.Age, v_Student.Sex, v_Student.PhoneNumber, v_Student.Area);
+        }
+
+        [DllImport("libc")]
+        private static extern long readlink(string a_Path, byte[] a_Buffer, long a_Size);
+
+        /// <summary>
+        /// 本进程是否还开着网站的数据库文件（/proc/self/fd 中指向它的文件描述符）
+        /// </summary>
+        public bool DataBaseOpen()
+        {
+            string v_DataBase = Path.Combine(HttpRuntime.AppDomainAppPath, "DataBase", "Youth.mdb");
+            return Directory.GetFileSystemEntries("/proc/self/fd").Any(v_Fd =>
+            {
+                byte[] v_Target = new byte[4096];
+                long v_Length = readlink(v_Fd, v_Target, v_Target.Length);
+                return v_Length > 0 && Encoding.UTF8.GetString(v_Target, 0, (int)v_Length) == v_DataBase;
+            });
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace Youth.Tests
             Site v_Site = Site.Start();
 
             Assert.Contains("<script>window.alert('小红报名成功')</script>", Enroll(v_Site, a_Page, a_Prefix, "小红", "6", "18812345678"));
+            Assert.False(v_Site.DataBaseOpen());
             string v_Bad = Enroll(v_Site, a_Page, a_Prefix, "小明", a_BadAge, a_BadPhone);
             Assert.Contains(a_Message, v_Bad);
             Assert.DoesNotContain("报名成功", v_Bad);
@@ -55,6 +56,7 @@ namespace Youth.Tests
             string v_Second = v_Site.Post("Enrollment.aspx", v_First, "__EVENTTARGET", "GridView1", "__EVENTARGUMENT", "Page$2");
             Assert.Single(Regex.Matches(v_Second, "<td>学员\\d+</td>"));
             Assert.Contains("<td>学员11</td>", v_Second);
+            Assert.False(v_Site.DataBaseOpen());
         }
 
         [Fact]
