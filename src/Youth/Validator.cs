@@ -66,7 +66,7 @@ namespace Youth
         private static bool ValidatePhoneNumber(string a_PhoneNumber)
         {
             //创建正则表达式对象
-            Regex v_RegExp = new Regex(@n_RegPattern);
+            Regex v_RegExp = new Regex(n_RegPattern);
 
             //返回验证结果
             return v_RegExp.IsMatch(a_PhoneNumber);
